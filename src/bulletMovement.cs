@@ -1,0 +1,92 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A player bullet that moves up. While BulletPowerUp is active, it also counts down the shared
+/// boost time and turns the plane red.
+/// </summary>
+public class bulletMovement : MonoBehaviour 
+{
+	private float speed; 
+	private GameObject airPlane;
+	private GameObject bulletPowerUp;
+	private int i;
+	private GameObject powerUpTimer;
+	private GameObject timer;
+	
+	void Awake()
+	{
+		// Both objects are looked up once per bullet; a bullet created after the plane is gone
+		// holds null and destroys itself.
+		bulletPowerUp = GameObject.FindWithTag ("bulletPowerUp");
+		airPlane = GameObject.FindWithTag ("Player");
+		powerUpTimer = GameObject.Find ("PowerUpTimer");
+		timer = GameObject.Find ("Timer");
+	}
+	
+	// Use this for initialization
+	void Start()
+	{
+	}
+	
+	void OnCollisionEnter2D(Collision2D coll)
+	{	
+		if (coll.gameObject.tag == "enemy" || coll.gameObject.tag == "bigEnemy" || coll.gameObject.tag == "laser") 
+		{
+			Destroy (gameObject);
+		}
+		
+	}
+	
+	void Update ()
+	{
+		if (BulletPowerUp.bulletPowerUpFlag) 
+		{
+			Debug.Log("Time Left: " + BulletPowerUp.timeLeft);
+			//Count down time left
+			BulletPowerUp.timeLeft -= Time.deltaTime;
+			if (BulletPowerUp.timeLeft > 0) 
+			{
+				airPlane.GetComponent<SpriteRenderer>().color = Color.red;
+				i++;
+				speed = 10f;
+				gameObject.transform.localScale = new Vector3(2f, 2f, 2f);
+
+			}
+			if (BulletPowerUp.timeLeft <= 0f) // Reset speed and scale of bullet 
+			{
+				timer.GetComponent<Text>().enabled = false;
+				powerUpTimer.GetComponent<Image>().enabled = false;
+				BulletPowerUp.bulletPowerUpFlag = false;
+				// Resets the timer to 60 for the next pickup.
+				BulletPowerUp.timeLeft = 60f;
+				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+				airPlane.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+				Vector2 botLeft = Camera.main.ViewportToWorldPoint (new Vector2 (0, 0));
+				if (bulletPowerUp.transform.position.y < botLeft.y) 
+				{
+					Destroy (bulletPowerUp);
+				}
+				i = 0;
+			}
+		}
+		// i is nonzero only while a boost is running, so speed stays at 10 during the boost and
+		// returns to 5 afterward.
+		if (i == 0) 
+		{
+			speed = 5f;
+		}
+
+		//Destroy the bullet if it is not in view of the camera
+		gameObject.transform.Translate(Vector3.up * speed * Time.deltaTime);
+		Vector2 topRight = Camera.main.ViewportToWorldPoint (new Vector2 (1,1));
+		if (transform.position.y > topRight.y) 
+		{
+			Destroy (gameObject);
+		}
+		if (airPlane == null) 
+		{
+			Destroy (gameObject);
+		}
+	}
+}
