@@ -278,6 +278,7 @@ public class healthScript : MonoBehaviour {
 				GetComponent<SpriteRenderer>().color = Color.green;
 				Health = currentHealth;
 				powerUpTimer.GetComponent<Image> ().enabled = true;
+				timer.GetComponent<Text> ().enabled = true;
 
 
 				//outputs the time
