@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,14 @@ public sealed class Game : IDisposable
 	readonly StringWriter output = new StringWriter(), errors = new StringWriter();
 	readonly TextWriter console = Console.Out, consoleErrors = Console.Error;
 	readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+
+	static readonly (FieldInfo, object)[] firstValues = typeof(Cotroller).Assembly.GetTypes()
+		.SelectMany(type =>
+		{
+			RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+			return type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+		})
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
 
 	public Game()
 	{
@@ -26,12 +35,8 @@ public sealed class Game : IDisposable
 	/// <summary>A fresh start of the program: the game's statics as at first, the same store.</summary>
 	public void Start()
 	{
-		foreach (var type in typeof(Cotroller).Assembly.GetTypes())
-		{
-			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var (field, value) in firstValues)
+			field.SetValue(null, value);
 		UnityEngine.Random.InitState(1);
 		Host.Start();
 	}
@@ -78,21 +83,27 @@ public sealed class Game : IDisposable
 		o.transform.position = new Vector3(x, y, 0);
 	}
 
-	/// <summary>Holds the target in the left bullet lane until a bullet hits it.</summary>
-	public void Shoot(GameObject target)
+	/// <summary>Waits for an object of one of the names whose collider is on.</summary>
+	public GameObject Ready(params string[] names)
 	{
-		var collider = target.GetComponent<Collider2D>();
-		Frames(3, () => Place(target, Plane.transform.position.x - 0.3f, -1.5f), () => target == null || !collider.enabled);
+		Func<GameObject> first = () => Engine.Objects.FirstOrDefault(o => names.Contains(o.name) && o.activeInHierarchy && o.GetComponent<Collider2D>().enabled);
+		Frames(10, Guard, () => first() != null);
+		return first();
 	}
 
-	/// <summary>Waits for an object of that name and puts it on the plane for one frame.</summary>
-	public GameObject HitPlane(string name)
+	/// <summary>Holds a target of one of the names in the left bullet lane until a bullet hits it.</summary>
+	public void Shoot(params string[] names)
 	{
-		Frames(10, done: () => All(name).Length > 0);
-		var o = All(name)[0];
-		Place(o, Plane.transform.position.x, Plane.transform.position.y);
-		Run("wait 0.02");
-		return o;
+		var target = Ready(names);
+		var collider = target.GetComponent<Collider2D>();
+		Frames(3, () => Place(target, Plane.transform.position.x - 0.3f, -0.5f), () => target == null || !collider.enabled);
+	}
+
+	/// <summary>Puts an object of one of the names on the plane for one frame; returns what that printed.</summary>
+	public string HitPlane(params string[] names)
+	{
+		Place(Ready(names), Plane.transform.position.x, Plane.transform.position.y);
+		return Run("wait 0.02");
 	}
 
 	/// <summary>Moves what would hit the plane two units aside.</summary>

@@ -28,7 +28,7 @@ public class MenuTests
 		OnlySubPanel(shown, "Back", "HighScore Menu", "HighScore Image");
 		Assert.Contains("  Score: text \"0\"", shown);
 		game.Run("Back", "play", "levelOne", "wait 1.5");
-		game.Shoot(Game.Find("Enemy(Clone)"));
+		game.Shoot("Enemy(Clone)");
 		int best = Cotroller.score;
 		Assert.Equal(5, best);
 		Assert.Contains("  Score: text \"5\"", game.Run("Pause", "MainMenu", "HighScore", "show"));
@@ -40,7 +40,7 @@ public class MenuTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne", "wait 1.5");
-		game.Shoot(Game.Find("Enemy(Clone)"));
+		game.Shoot("Enemy(Clone)");
 		game.Start();
 		Assert.Contains("  Score: text \"5\"", game.Run("play", "levelOne", "wait 1", "Pause", "MainMenu", "HighScore", "show"));
 	}
@@ -196,7 +196,7 @@ public class MenuTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelThree", "wait 1.5");
-		game.Shoot(Game.Find("Enemy(Clone)"));
+		game.Shoot("Enemy(Clone)");
 		var shown = game.Run("Pause", "Restart", "show");
 		Assert.StartsWith("scene Level 3\n", shown);
 		Assert.Contains("  Score: text \"Score: 0\"", shown);
