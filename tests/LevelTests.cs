@@ -149,8 +149,8 @@ public class LevelTests
 		var eyes = Game.Find("BrownThreeEye(Clone)");
 		Object.Destroy(Game.Plane);
 		game.Run("wait 1");
-		Assert.Single(Game.All("EnemyBullet(Clone)").Where(b => X(b) == X(enemy)));
-		Assert.Empty(Game.All("EnemyBullet(Clone)").Where(b => X(b) == X(eyes)));
+		Assert.Single(Game.All("EnemyBullet(Clone)"), b => X(b) == X(enemy));
+		Assert.DoesNotContain(Game.All("EnemyBullet(Clone)"), b => X(b) == X(eyes));
 	}
 
 	[Fact]
