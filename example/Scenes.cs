@@ -198,20 +198,8 @@ public static class Scenes
 		Add<CircleCollider2D>(bomb).radius = 0.3f;
 		Add<enemy_bomb>(bomb);
 		Add<Spawn_BigEnemy>(Make("Boss Spawn", "bigEnemySpawn", 0, 6.5f), false).bigEnemy = Boss(enemyBullet, bomb);
-		var enemyFive = Prefab("EnemyFive", "enemy");
-		var five = Add<EnemyFiveScript>(enemyFive);
-		five.airPlaneCollision = Box(enemyFive, 0.8f);
-		five.spr = Sprites(4);
-		five.sprLimt = 3;
-		five.sprSpeed = 0.1f;
-		Add<AudioSource>(enemyFive, false);
-		var enemySix = Prefab("EnemySix", "enemy");
-		var six = Add<EnemySixScript>(enemySix);
-		six.airPlaneCollision = Box(enemySix, 0.8f);
-		six.spr = Sprites(4);
-		six.sprLimt = 3;
-		six.sprSpeed = 0.1f;
-		Add<AudioSource>(enemySix, false);
+		var enemyFive = Exploding<EnemyFiveScript>("EnemyFive");
+		var enemySix = Exploding<EnemySixScript>("EnemySix");
 
 		var enemy = Enemy("Enemy", enemyBullet);
 		var spawners = new[] { ("spawn01", enemy), ("spawn02", brownThreeEye), ("spawn03", stone), ("spawn04", dollar),
@@ -236,29 +224,29 @@ public static class Scenes
 		return o;
 	}
 
-	static BoxCollider2D Box(GameObject o, float size)
-	{
-		var box = Add<BoxCollider2D>(o);
-		box.size = new Vector2(size, size);
-		return box;
-	}
-
 	static Sprite[] Sprites(int count)
 	{
 		return Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
 	}
 
-	static GameObject Enemy(string name, GameObject enemyBullet)
+	/// <summary>An enemy whose script plays explosion frames when hit and then turns off its own collider.</summary>
+	static GameObject Exploding<T>(string name) where T : Behaviour, new()
 	{
 		var enemy = Prefab(name, "enemy");
-		var script = Add<EnemyScript>(enemy);
-		script.airPlaneCollision = Box(enemy, 0.8f);
-		enemy.AddComponent<Rigidbody2D>();
-		script.spr = Sprites(4);
-		script.sprLimt = 3;
-		script.sprSpeed = 0.1f;
-		Add<EnemyGun>(enemy).enemy_bullet = enemyBullet;
+		var script = Add<T>(enemy);
+		var box = Add<BoxCollider2D>(enemy);
+		box.size = new Vector2(0.8f, 0.8f);
+		foreach (var (field, value) in new (string, object)[] { ("airPlaneCollision", box), ("spr", Sprites(4)), ("sprLimt", 3), ("sprSpeed", 0.1f) })
+			typeof(T).GetField(field).SetValue(script, value);
 		Add<AudioSource>(enemy, false);
+		return enemy;
+	}
+
+	static GameObject Enemy(string name, GameObject enemyBullet)
+	{
+		var enemy = Exploding<EnemyScript>(name);
+		enemy.AddComponent<Rigidbody2D>();
+		Add<EnemyGun>(enemy).enemy_bullet = enemyBullet;
 		return enemy;
 	}
 
