@@ -63,11 +63,6 @@ public sealed class Game : IDisposable
 			Assert.True(done(), "not within " + seconds + " s");
 	}
 
-	public static GameObject Find(string name)
-	{
-		return GameObject.Find(name);
-	}
-
 	public static GameObject[] All(string name)
 	{
 		return Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).ToArray();

@@ -74,9 +74,9 @@ public class LevelTests
 			Assert.InRange(first[slots[i] + "(Clone)"], 1 + 0.5f * (i == 5 ? 6 : i), 1.15f + 0.5f * (i == 5 ? 6 : i));
 		Assert.Equal(first["EnemyFive(Clone)"], first["EnemySix(Clone)"]);
 
-		var five = Game.Find("EnemyFive(Clone)");
-		var six = Game.Find("EnemySix(Clone)");
-		var dollar = Game.Find("Dollar(Clone)");
+		var five = GameObject.Find("EnemyFive(Clone)");
+		var six = GameObject.Find("EnemySix(Clone)");
+		var dollar = GameObject.Find("Dollar(Clone)");
 		Game.Place(dollar, 2, 0);
 		Game.Place(five, 0.5f, 2);
 		Game.Place(six, -0.5f, 2);
@@ -146,7 +146,7 @@ public class LevelTests
 		Assert.Equal(1, Time.time - appeared, 1);
 		Assert.Equal(X(enemy), X(bullet));
 		Assert.Equal(5, Game.Speed(bullet), 1);
-		var eyes = Game.Find("BrownThreeEye(Clone)");
+		var eyes = GameObject.Find("BrownThreeEye(Clone)");
 		Object.Destroy(Game.Plane);
 		game.Run("wait 1");
 		Assert.Single(Game.All("EnemyBullet(Clone)"), b => X(b) == X(enemy));
@@ -176,7 +176,7 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne");
-		var bar = Game.Find("Health Bar");
+		var bar = GameObject.Find("Health Bar");
 		float[] scales = { 0.4f, 0.3f, 0.2f, 0.1f }, xs = { -1.63f, -1.85f, -2.07f, -2.308f };
 		string[] hits = { "Enemy(Clone)", "Stone(Clone)", "EnemyBullet(Clone)" };
 		for (int health = 9; health >= 0; health--)
@@ -211,7 +211,7 @@ public class LevelTests
 			foreach (var enemy in Engine.Objects.Where(o => o.GetComponent<EnemyScript>() != null && o.GetComponent<Collider2D>().enabled))
 				Game.Place(enemy, -0.3f, -0.5f);
 		}, () => EnemyScript.num == 25);
-		Assert.True(Game.Find("ProtectionShield").GetComponent<SpriteRenderer>().enabled);
+		Assert.True(GameObject.Find("ProtectionShield").GetComponent<SpriteRenderer>().enabled);
 		game.Frames(3, Game.Guard, () => ProtectionShield.powerupFlag);
 		float caught = Time.time;
 		var shown = game.Run("wait 0.02", "show");
@@ -221,7 +221,7 @@ public class LevelTests
 		Assert.DoesNotContain("  ProtectionShield:", shown);
 		game.HitPlane("Stone(Clone)", "Enemy(Clone)", "BrownThreeEye(Clone)", "EnemyBullet(Clone)");
 		game.HitPlane("Stone(Clone)", "Enemy(Clone)", "BrownThreeEye(Clone)", "EnemyBullet(Clone)");
-		Assert.Equal(0.5f, Game.Find("Health Bar").transform.localScale.x);
+		Assert.Equal(0.5f, GameObject.Find("Health Bar").transform.localScale.x);
 		game.Frames(6, Game.Guard, () => Time.time - caught > 5.5f);
 		Assert.Contains("  Timer: text \"Time Left: 5\"", game.Run("show"));
 		game.Frames(5, Game.Guard, () => Time.time - caught > 10.05f);
@@ -237,9 +237,9 @@ public class LevelTests
 		game.Run("play", "levelOne");
 		EnemyScript.num = 59;
 		game.Shoot("Enemy(Clone)");
-		var pickup = Game.Find("LaserPowerUp");
+		var pickup = GameObject.Find("LaserPowerUp");
 		Assert.True(pickup.GetComponent<SpriteRenderer>().enabled);
-		var laser = Game.Find("Laser");
+		var laser = GameObject.Find("Laser");
 		game.Frames(3, Game.Guard, () => laser.GetComponent<Laser>().enabled);
 		Assert.False(pickup.GetComponent<SpriteRenderer>().enabled);
 		Assert.Contains("  Laser: sprite at (0.00, -2.50)", game.Run("show"));
@@ -258,7 +258,7 @@ public class LevelTests
 		game.Run("play", "levelOne");
 		EnemyScript.num = 99;
 		game.Shoot("Enemy(Clone)");
-		Assert.True(Game.Find("BulletPowerUp").GetComponent<SpriteRenderer>().enabled);
+		Assert.True(GameObject.Find("BulletPowerUp").GetComponent<SpriteRenderer>().enabled);
 		game.Frames(3, Game.Guard, () => BulletPowerUp.bulletPowerUpFlag);
 		game.Run("wait 0.3");
 		var shown = game.Run("show");
@@ -282,7 +282,7 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelSix");
-		var pickups = new[] { "ProtectionShield", "LaserPowerUp", "BulletPowerUp" }.Select(Game.Find).ToArray();
+		var pickups = new[] { "ProtectionShield", "LaserPowerUp", "BulletPowerUp" }.Select(GameObject.Find).ToArray();
 		foreach (var (hitsBefore, shown) in new[] { (25, 0), (24, 1), (59, 2), (99, 3) })
 		{
 			EnemyScript.num = hitsBefore;
@@ -298,10 +298,10 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne");
-		game.Frames(61, Game.Guard, () => Game.Find("Boss(Clone)") != null);
+		game.Frames(61, Game.Guard, () => GameObject.Find("Boss(Clone)") != null);
 		Assert.InRange(Time.time, 59.9f, 60.2f);
-		Assert.All(new[] { "spawn01", "spawn06", "spawn11" }, name => Assert.Null(Game.Find(name)));
-		var boss = Game.Find("Boss(Clone)");
+		Assert.All(new[] { "spawn01", "spawn06", "spawn11" }, name => Assert.Null(GameObject.Find(name)));
+		var boss = GameObject.Find("Boss(Clone)");
 		Assert.Contains("  Boss Health: sprite at (-1.40, 2.41)", game.Run("show"));
 		game.Frames(2, Game.Guard, () => boss.transform.position.y < 3.15f);
 		game.Run("wait 0.5");
@@ -319,7 +319,7 @@ public class LevelTests
 		Assert.Equal(new[] { -1.6f, -1.2f, -0.8f, -0.4f, 0, 0.4f, 0.8f }, offsets.OrderBy(o => o));
 		Assert.True(X(boss) > 0);
 
-		var bar = Game.Find("Boss Health");
+		var bar = GameObject.Find("Boss Health");
 		game.Frames(15, () =>
 		{
 			Game.Place(Game.Plane, X(boss), -3.5f);
@@ -347,11 +347,11 @@ public class LevelTests
 			using var game = new Game();
 			game.Run("play", levelButtons[level - 1], "wait 0.3");
 			// As SpawnScript does when its minute is up.
-			Game.Find("Boss Spawn").GetComponent<Spawn_BigEnemy>().enabled = true;
+			GameObject.Find("Boss Spawn").GetComponent<Spawn_BigEnemy>().enabled = true;
 			game.Run("wait 0.02", "wait 0.02");
-			var boss = Game.Find("Boss(Clone)").GetComponent<Big_Enemy>();
+			var boss = GameObject.Find("Boss(Clone)").GetComponent<Big_Enemy>();
 			var bullet = new Collision2D { gameObject = Game.All("PlayerBullet(Clone)")[0] };
-			var bar = Game.Find("Boss Health").transform;
+			var bar = GameObject.Find("Boss Health").transform;
 			int hitsAStep = level <= 2 ? 5 : level == 10 ? 20 : 10, score = Cotroller.score;
 			for (int hit = 1; hit <= hitsAStep * 10; hit++)
 			{
@@ -374,7 +374,7 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne", "wait 1");
-		var material = Game.Find("Background").GetComponent<Renderer>().material;
+		var material = GameObject.Find("Background").GetComponent<Renderer>().material;
 		float offset = material.mainTextureOffset.x;
 		Assert.InRange(offset, 0.5f, 0.52f);
 		game.Run("wait 1");

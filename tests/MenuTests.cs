@@ -53,7 +53,7 @@ public class MenuTests
 		OnlySubPanel(shown, "Back", "Hud", "Done", "Spaceship Bar", "Ship1", "Next");
 		game.Run("Next", "Done", "play", "levelOne", "wait 1");
 		Assert.Contains("  AirPlane 2: sprite at (0.00, -3.50)", game.Run("show"));
-		Assert.Null(Game.Find("AirPlane 1"));
+		Assert.Null(GameObject.Find("AirPlane 1"));
 		game.Run("MainMenu", "SelectShips", "Next", "Next", "Back", "play", "levelOne");
 		Assert.Equal("AirPlane 2", Game.Plane.name);
 	}
