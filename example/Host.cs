@@ -1,5 +1,5 @@
 // The example host: it plays the engine's part for the game's scripts. It holds the scenes, starts
-// the game at "Main" and drives frames from typed commands, one a line:
+// the game at "Main" with its first frame and drives frames from typed commands, one a line:
 //   NAME      presses a button: calls the public method NAME of a script in the loaded scene, then runs one frame (two when it loads a scene)
 //   wait S    runs S seconds of frames
 //   tilt X    sets Input.acceleration.x
@@ -26,6 +26,7 @@ public static class Host
 		Engine.Reset();
 		Scenes.Register();
 		Engine.Begin();
+		Engine.Frame();
 	}
 
 	public static void Run(string line)

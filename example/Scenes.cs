@@ -1,5 +1,5 @@
-// The host's scenes, as the scene sheet in shared/DESIGN.md sets them out: the objects, tags,
-// components and wired fields that the scripts look up, and the prefabs they copy. Art is blank.
+// The host's scenes: the objects, tags, components and wired fields that the scripts look up,
+// and the prefabs they copy. Art is blank.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

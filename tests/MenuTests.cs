@@ -42,7 +42,8 @@ public class MenuTests
 		game.Run("play", "levelOne", "wait 1.5");
 		game.Shoot("Enemy(Clone)");
 		game.Start();
-		Assert.Contains("  Score: text \"5\"", game.Run("play", "levelOne", "wait 1", "Pause", "MainMenu", "HighScore", "show"));
+		Assert.Contains("  Score: text \"5\"", game.Run("HighScore", "show"));
+		Assert.Contains("  Score: text \"5\"", game.Run("Back", "play", "levelOne", "wait 1", "Pause", "MainMenu", "HighScore", "show"));
 	}
 
 	[Fact]
