@@ -67,7 +67,7 @@ public class BigEnemyGun : MonoBehaviour {
 				}
 				if (num == 6) {
 						GameObject InstBullet = Instantiate (enemy_bullet06);
-								InstBullet.transform.position = new Vector2 (transform.position.x - 1.6f, transform.position.y);
+								InstBullet.transform.position = new Vector2 (transform.position.x + 1.2f, transform.position.y);
 				}
 				num++;
 		}

@@ -54,6 +54,8 @@ public class BulletPowerUp : MonoBehaviour {
 		gameObject.transform.Rotate(0, 0, 0);
 
 		if (bulletPowerUpFlag == true && timeLeft > 0) {
+			//Count down time left, once a frame
+			timeLeft -= Time.deltaTime;
 			timer.GetComponent<Text> ().enabled = true;
 			powerUpTimer.GetComponent<Image>().enabled = true;
 

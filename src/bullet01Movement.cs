@@ -32,8 +32,8 @@ public class bullet01Movement : MonoBehaviour {
 		//if we shoot the enemy it gets destroyed
 		if(coll.gameObject.tag == "enemy" || coll.gameObject.tag == "bullet")
 		{
-			Destroy(enemy);
-			Destroy(bullet);
+			Destroy(coll.gameObject);
+			Destroy(gameObject);
 
 		}
 

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A player bullet that moves up. While BulletPowerUp is active, it also counts down the shared
-/// boost time and turns the plane red.
+/// A player bullet that moves up. While BulletPowerUp is active, it turns the plane red and ends
+/// the boost once BulletPowerUp has counted the shared boost time down.
 /// </summary>
 public class bulletMovement : MonoBehaviour 
 {
@@ -40,11 +40,9 @@ public class bulletMovement : MonoBehaviour
 	
 	void Update ()
 	{
-		if (BulletPowerUp.bulletPowerUpFlag) 
+		if (BulletPowerUp.bulletPowerUpFlag && airPlane != null) 
 		{
 			Debug.Log("Time Left: " + BulletPowerUp.timeLeft);
-			//Count down time left
-			BulletPowerUp.timeLeft -= Time.deltaTime;
 			if (BulletPowerUp.timeLeft > 0) 
 			{
 				airPlane.GetComponent<SpriteRenderer>().color = Color.red;
@@ -63,18 +61,19 @@ public class bulletMovement : MonoBehaviour
 				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 				airPlane.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 				Vector2 botLeft = Camera.main.ViewportToWorldPoint (new Vector2 (0, 0));
-				if (bulletPowerUp.transform.position.y < botLeft.y) 
+				if (bulletPowerUp != null && bulletPowerUp.transform.position.y < botLeft.y) 
 				{
 					Destroy (bulletPowerUp);
 				}
 				i = 0;
 			}
 		}
-		// i is nonzero only while a boost is running, so speed stays at 10 during the boost and
-		// returns to 5 afterward.
-		if (i == 0) 
+		// i is nonzero only while a boost is running, so speed stays at 10 during the boost; once
+		// it is over, every bullet still in flight returns to speed 5 and scale 1.
+		if (i == 0 || !BulletPowerUp.bulletPowerUpFlag) 
 		{
 			speed = 5f;
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 
 		//Destroy the bullet if it is not in view of the camera

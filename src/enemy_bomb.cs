@@ -26,7 +26,8 @@ public class enemy_bomb : MonoBehaviour {
 		{
 
 			// It is set before Destroy, so the flag outlasts this bomb for healthScript to read.
-			enemyBombFlag = true;
+			if(coll.gameObject.tag == "Player")
+				enemyBombFlag = true;
 			Destroy(this.gameObject);
 
 		}

@@ -29,7 +29,7 @@ public class healthScript : MonoBehaviour {
 	public GameObject off;
 
 	/// <summary>
-	/// Stays 0 until the shield first turns on, so currentHealth is captured only once.
+	/// Stays 0 until a shield turns on, so currentHealth is captured once for each shield.
 	/// </summary>
 	int i;
 
@@ -196,9 +196,8 @@ public class healthScript : MonoBehaviour {
 					num += 1;
 					count = count - 2;
 
-					enemy_bomb.enemyBombFlag = false;
-
 				}
+				enemy_bomb.enemyBombFlag = false;
 			}
 
 			//when player loses they get a game over screen
@@ -331,11 +330,15 @@ public class healthScript : MonoBehaviour {
 				powerUpTimer.GetComponent<Image> ().enabled = false;
 				GetComponent<SpriteRenderer> ().color = c;
 				ProtectionShield.powerupFlag = false;
+				// Ready for the next shield: a full ten seconds and the health at its pickup.
+				timeLeft = 10f;
+				time = 10;
+				i = 0;
 				Vector2 screenBounds = Camera.main.ViewportToWorldPoint (new Vector2 (0, 0));
 
 				// The shield object is destroyed only once it has fallen below the bottom edge of
 				// the screen.
-				if(shield.transform.position.y < screenBounds.y){
+				if(shield != null && shield.transform.position.y < screenBounds.y){
 					Destroy (shield);
 				}
 			}

@@ -137,9 +137,6 @@ public class mainmenuCode : MonoBehaviour {
 		back.GetComponent<Image> ().enabled = true;
 		highScoreMenu.GetComponent<Image> ().enabled = true;
 		highScoreImage.GetComponent<Image> ().enabled = true;
-		// The text is set before the comparison below, so a new best from Cotroller.highScore is
-		// saved now but shows only on the next visit.
-		highScoreText.text = score.ToString();
 		// Only a higher value is written, so the stored best never decreases.
 		if(Cotroller.highScore > score)
 		{
@@ -147,6 +144,7 @@ public class mainmenuCode : MonoBehaviour {
 			PlayerPrefs.SetInt(highScoreKey, score);
 			PlayerPrefs.Save();
 		}
+		highScoreText.text = score.ToString();
 	}
 
 	public void SelectShips()

@@ -120,6 +120,7 @@ public class pauseScript : MonoBehaviour {
 	public void EndGame()
 	{
 		Big_Enemy.j = 0;
+		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
 
@@ -130,12 +131,14 @@ public class pauseScript : MonoBehaviour {
 			AudioListener.volume = 1;
 		}
 		Big_Enemy.j = 0;
+		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
 
 	public void MainMenu()
 	{
 		Big_Enemy.j = 0;
+		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
 

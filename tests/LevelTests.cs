@@ -17,6 +17,13 @@ public class LevelTests
 		return Game.All(name).Last();
 	}
 
+	/// <summary>No shots fly, so nothing is hit on its way.</summary>
+	static void ClearShots()
+	{
+		foreach (var shot in Engine.Objects.Where(o => o.tag == "bullet").ToList())
+			Object.Destroy(shot);
+	}
+
 	[Fact]
 	public void ThePlaneFiresTwoBulletsEveryFifthOfASecondThatFlyUpAndGoAtTheTop()
 	{
@@ -44,8 +51,13 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne");
-		game.Shoot("Stone(Clone)");
+		var enemy = game.Ready("Enemy(Clone)");
+		var stone = game.Ready("Stone(Clone)");
+		// The right lane's bullet hits the stone; the older enemy is elsewhere.
+		game.Frames(3, () => { Game.Place(enemy, 2, 4); Game.Place(stone, 0.3f, -0.5f); }, () => stone == null);
 		Assert.Equal(5, Cotroller.score);
+		Assert.True(enemy != null);
+		Assert.DoesNotContain(Game.All("PlayerBullet01(Clone)"), b => System.Math.Abs(b.transform.position.y + 0.58f) < 0.55f);
 		game.Shoot("Enemy(Clone)");
 		Assert.Equal(10, Cotroller.score);
 		Game.Place(game.Ready("Dollar(Clone)"), 0, -3.5f);
@@ -60,11 +72,9 @@ public class LevelTests
 		game.Run("play", "levelFour");
 		var first = new Dictionary<string, float>();
 		float start = Time.time;
-		// No shots fly until the edges are seen: nothing is hit on its way.
-		System.Action clear = () => { foreach (var shot in Engine.Objects.Where(o => o.tag == "bullet").ToList()) Object.Destroy(shot); };
 		game.Frames(4.2f, () =>
 		{
-			clear();
+			ClearShots();
 			foreach (var o in Engine.Objects.Where(o => o.tag != "bullet" && o.name != "EnemyBullet(Clone)"))
 				if (o.name.EndsWith("(Clone)") && first.TryAdd(o.name, Time.time - start))
 					Assert.Equal(o.name.StartsWith("EnemyFive") || o.name.StartsWith("EnemySix") ? 2 : 6, o.transform.position.y, 1);
@@ -81,12 +91,12 @@ public class LevelTests
 		Game.Place(five, 0.5f, 2);
 		Game.Place(six, -0.5f, 2);
 		float fiveX = X(five), sixX = X(six);
-		game.Frames(0.5f, clear);
+		game.Frames(0.5f, ClearShots);
 		Assert.Equal(fiveX - 2, X(five), 1);
 		Assert.Equal(sixX + 2, X(six), 1);
 		Assert.Equal(-2, dollar.transform.position.y, 1);
 		var last = new Dictionary<GameObject, Vector3>();
-		game.Frames(3, () => { clear(); foreach (var o in new[] { five, six, dollar }.Where(o => o != null)) last[o] = o.transform.position; },
+		game.Frames(3, () => { ClearShots(); foreach (var o in new[] { five, six, dollar }.Where(o => o != null)) last[o] = o.transform.position; },
 			() => five == null && six == null && dollar == null);
 		Assert.InRange(last[five].x, -2.82f, -2.7f);
 		Assert.InRange(last[six].x, 2.7f, 2.82f);
@@ -96,7 +106,7 @@ public class LevelTests
 		var frames = new HashSet<Sprite>();
 		game.Frames(0.6f, () =>
 		{
-			clear();
+			ClearShots();
 			frames.Add(eyes.GetComponent<SpriteRenderer>().sprite);
 		});
 		Assert.Equal(eyes.spr.ToHashSet(), frames);
@@ -130,7 +140,11 @@ public class LevelTests
 			using var game = new Game();
 			game.Run("play", levelButtons[level - 1]);
 			var seen = new HashSet<GameObject>();
-			game.Frames(2.5f + 0.5f * slots[level - 1], () => seen.UnionWith(Engine.Objects.Where(o => o.name.EndsWith("(Clone)") && o.tag != "bullet" && o.name != "EnemyBullet(Clone)")));
+			game.Frames(2.5f + 0.5f * slots[level - 1], () =>
+			{
+				ClearShots();
+				seen.UnionWith(Engine.Objects.Where(o => o.name.EndsWith("(Clone)") && o.tag != "bullet" && o.name != "EnemyBullet(Clone)"));
+			});
 			Assert.Equal(waves[level - 1], string.Join(" ", seen.Select(o => o.name.Replace("(Clone)", "")).OrderBy(n => n, System.StringComparer.Ordinal)));
 		}
 	}
@@ -228,6 +242,15 @@ public class LevelTests
 		shown = game.Run("show");
 		Assert.Contains("  AirPlane 1: sprite at (0.00, -3.50)\n", shown);
 		Assert.DoesNotContain("Timer", shown);
+
+		// A second shield, caught with two health lost, lasts its ten seconds and keeps that health.
+		Assert.Contains("8\n", game.HitPlane("Stone(Clone)") + game.HitPlane("Stone(Clone)"));
+		ProtectionShield.powerupFlag = true;
+		caught = Time.time;
+		Assert.Contains("  Timer: text \"Time Left: 10\"", game.Run("wait 0.02", "show"));
+		game.Frames(11, Game.Guard, () => !ProtectionShield.powerupFlag);
+		Assert.InRange(Time.time - caught, 9.9f, 10.1f);
+		Assert.Contains("7\n", game.HitPlane("Stone(Clone)"));
 	}
 
 	[Fact]
@@ -260,6 +283,7 @@ public class LevelTests
 		game.Shoot("Enemy(Clone)");
 		Assert.True(GameObject.Find("BulletPowerUp").GetComponent<SpriteRenderer>().enabled);
 		game.Frames(3, Game.Guard, () => BulletPowerUp.bulletPowerUpFlag);
+		float caught = Time.time;
 		game.Run("wait 0.3");
 		var shown = game.Run("show");
 		Assert.Contains("  AirPlane 1: sprite at (0.00, -3.50) colour (1, 0, 0)", shown);
@@ -268,7 +292,8 @@ public class LevelTests
 		var bullet = Newest("PlayerBullet(Clone)");
 		Assert.Equal(2, bullet.transform.localScale.x);
 		Assert.Equal(-10, Game.Speed(bullet), 1);
-		game.Frames(40, Game.Guard, () => !BulletPowerUp.bulletPowerUpFlag);
+		game.Frames(61, Game.Guard, () => !BulletPowerUp.bulletPowerUpFlag);
+		Assert.InRange(Time.time - caught, 59.9f, 60.1f);
 		shown = game.Run("wait 0.5", "show");
 		Assert.Contains("  AirPlane 1: sprite at (0.00, -3.50)\n", shown);
 		Assert.DoesNotContain("Timer", shown);
@@ -316,7 +341,7 @@ public class LevelTests
 				offsets.Add((float)System.Math.Round(X(b) - X(boss), 1));
 			Game.Guard();
 		}, () => offsets.Count == 7);
-		Assert.Equal(new[] { -1.6f, -1.2f, -0.8f, -0.4f, 0, 0.4f, 0.8f }, offsets.OrderBy(o => o));
+		Assert.Equal(new[] { -1.2f, -0.8f, -0.4f, 0, 0.4f, 0.8f, 1.2f }, offsets.OrderBy(o => o));
 		Assert.True(X(boss) > 0);
 
 		var bar = GameObject.Find("Boss Health");
