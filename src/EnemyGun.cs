@@ -23,7 +23,7 @@ public class EnemyGun : MonoBehaviour
 		GameObject playerShip = GameObject.FindWithTag ("Player");
 		if (playerShip != null) 
 		{
-			GameObject bullet = Instantiate (enemy_bullet) as GameObject;
+			GameObject bullet = Instantiate (enemy_bullet);
 			bullet.transform.position = transform.position;
 			bullet.GetComponent<Enemy_Bullet>().SetDirection();
 		}
