@@ -49,7 +49,7 @@ public class Big_Enemy : MonoBehaviour {
 	public static bool nextLevel;
 
 
-	//NEW CODE FOR THE LIGHTNING BOLT ALGO
+	//Lightning bolt animation
 	public int sprLimt;
 	public float sprSpeed;
 	SpriteRenderer sprRend;
@@ -237,7 +237,7 @@ public class Big_Enemy : MonoBehaviour {
 		}
 	}
 
-	//NEW CODE FOR ANIMATING THE LIGHTNING
+	//Animates the lightning
 
 	IEnumerator SprAnim() {
 
@@ -304,7 +304,6 @@ public class Big_Enemy : MonoBehaviour {
 		//The code makes object go down with -1, Up will be 1
 		gameObject.transform.Translate(Vector3.down * speed * Time.deltaTime);
 
-		//New code for when the enemy comes back
 		if ((speed == 0) && (Time.time > nextUsage))
 		{
 			// The sweep moves once every 0.2 seconds: 21 steps right, 35 left, 35 right, then back
