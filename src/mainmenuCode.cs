@@ -8,8 +8,8 @@ using UnityEngine.UI;
 /// </summary>
 public class mainmenuCode : MonoBehaviour {
 
-	private GameObject pley;
-	private GameObject highScor;
+	private GameObject playButton;
+	private GameObject highScoreButton;
 	private GameObject selectShips;
 	private GameObject controller;
 	public GameObject tiltController;
@@ -56,8 +56,8 @@ public class mainmenuCode : MonoBehaviour {
 	
 	void Awake()
 	{
-		pley = GameObject.Find ("Play");
-		highScor = GameObject.Find ("High Score");
+		playButton = GameObject.Find ("Play");
+		highScoreButton = GameObject.Find ("High Score");
 		selectShips = GameObject.Find ("Select Ships");
 		controller = GameObject.Find ("Controller");
 		exit = GameObject.Find ("Exit");
@@ -116,8 +116,8 @@ public class mainmenuCode : MonoBehaviour {
 
 	public void HighScore()
 	{
-		pley.SetActive (false);
-		highScor.SetActive (false);
+		playButton.SetActive (false);
+		highScoreButton.SetActive (false);
 		selectShips.SetActive (false);
 		controller.SetActive (false);
 		powerUps.SetActive (false);
@@ -149,8 +149,8 @@ public class mainmenuCode : MonoBehaviour {
 
 	public void SelectShips()
 	{
-		pley.SetActive (false);
-		highScor.SetActive (false);
+		playButton.SetActive (false);
+		highScoreButton.SetActive (false);
 		selectShips.SetActive (false);
 		controller.SetActive (false);
 		powerUps.SetActive (false);
@@ -179,8 +179,8 @@ public class mainmenuCode : MonoBehaviour {
 	}
 	public void Controller()
 	{
-		pley.SetActive (false);
-		highScor.SetActive (false);
+		playButton.SetActive (false);
+		highScoreButton.SetActive (false);
 		selectShips.SetActive (false);
 		controller.SetActive (false);
 		powerUps.SetActive (false);
@@ -216,8 +216,8 @@ public class mainmenuCode : MonoBehaviour {
 
 	public void PowerUps()
 	{
-		pley.SetActive (false);
-		highScor.SetActive (false);
+		playButton.SetActive (false);
+		highScoreButton.SetActive (false);
 		selectShips.SetActive (false);
 		controller.SetActive (false);
 		powerUps.SetActive (false);
@@ -243,8 +243,8 @@ public class mainmenuCode : MonoBehaviour {
 	public void Exit()
 	{
 		exitPanel.SetActive (true);
-		pley.SetActive (false);
-		highScor.SetActive (false);
+		playButton.SetActive (false);
+		highScoreButton.SetActive (false);
 		selectShips.SetActive (false);
 		controller.SetActive (false);
 		powerUps.SetActive (false);
