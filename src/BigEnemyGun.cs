@@ -11,7 +11,7 @@ public class BigEnemyGun : MonoBehaviour {
 	/// Static, so every BigEnemyGun instance shares and advances the same position in the
 	/// seven-shot cycle.
 	/// </summary>
-	private static int num = 0;
+	private static int shot = 0;
 	public GameObject enemy_bullet;
 	public GameObject enemy_bullet01;
 	public GameObject enemy_bullet02;
@@ -34,42 +34,42 @@ public class BigEnemyGun : MonoBehaviour {
 		if ((Big_Enemy.fire == 0)&& (Time.time > nextUsage)) {
 			nextUsage = Time.time + delay;
 
-			// Resetting before the spawn checks keeps num in 0 to 6; after shot 6 the increment
+			// Resetting before the spawn checks keeps shot in 0 to 6; after shot 6 the increment
 			// makes it 7 and the next shot wraps to 0.
-			if (num == 7) {
-						num = 0;
+			if (shot == 7) {
+						shot = 0;
 				}
-				if (num == 0) {
+				if (shot == 0) {
 						GameObject InstBullet = Instantiate (enemy_bullet);
 								InstBullet.transform.position = transform.position;
 				}
 
-				if (num == 1) {
+				if (shot == 1) {
 						GameObject InstBullet = Instantiate (enemy_bullet01);
 								InstBullet.transform.position = new Vector2 (transform.position.x - 0.4f, transform.position.y);
 				}
 
-				if (num == 2) {
+				if (shot == 2) {
 						GameObject InstBullet = Instantiate (enemy_bullet02);
 								InstBullet.transform.position = new Vector2 (transform.position.x + 0.4f, transform.position.y);
 				}
-				if (num == 3) {
+				if (shot == 3) {
 						GameObject InstBullet = Instantiate (enemy_bullet03);
 								InstBullet.transform.position = new Vector2 (transform.position.x - 0.8f, transform.position.y);
 				}
-				if (num == 4) {
+				if (shot == 4) {
 						GameObject InstBullet = Instantiate (enemy_bullet04);
 								InstBullet.transform.position = new Vector2 (transform.position.x + 0.8f, transform.position.y);
 				}
-				if (num == 5) {
+				if (shot == 5) {
 						GameObject InstBullet = Instantiate (enemy_bullet05);
 								InstBullet.transform.position = new Vector2 (transform.position.x - 1.2f, transform.position.y);
 				}
-				if (num == 6) {
+				if (shot == 6) {
 						GameObject InstBullet = Instantiate (enemy_bullet06);
 								InstBullet.transform.position = new Vector2 (transform.position.x + 1.2f, transform.position.y);
 				}
-				num++;
+				shot++;
 		}
 
 	}

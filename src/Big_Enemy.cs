@@ -34,9 +34,9 @@ public class Big_Enemy : MonoBehaviour {
 	public static bool bigEnemyFlag;
 
 	/// <summary>
-	/// Health. Level 10 starts at 200 and loses 1 per hit; other levels start at 100.
+	/// Level 10 starts at 200 and loses 1 per hit; other levels start at 100.
 	/// </summary>
-	private int num = 100;
+	private int health = 100;
 	private float delay = 0.2f; 	//Threshold For The Delay
 	private float move = 5f;
 
@@ -93,7 +93,7 @@ public class Big_Enemy : MonoBehaviour {
 		nextLevel = false;
 
 		if (Application.loadedLevelName == "Level 10") {
-				num = 200;
+				health = 200;
 		}
 	}
 
@@ -104,53 +104,53 @@ public class Big_Enemy : MonoBehaviour {
 			// so points per hit rise: 5, 10, 15 and so on.
 			score = score + 5;
 			cam.GetComponent<Cotroller>().AddScore(score);
-				Debug.Log (num);
+				Debug.Log (health);
 
 				if (Application.loadedLevelName == "Level 10") {
-			num = num - 1;
+			health = health - 1;
 			// Health bar steps every 20 hits on Level 10; scale drops by 0.05 and x shifts left so
 			// the bar shrinks toward its left edge.
-			if (num == 180) {
+			if (health == 180) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.45f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-1.51f, 2.41f);
 							}
-			if (num == 160) {
+			if (health == 160) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.40f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-1.63f, 2.41f);
 			}
-			if (num == 140) {
+			if (health == 140) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.35f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-1.75f, 2.41f);
 			}
-			if (num == 120) {
+			if (health == 120) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.30f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-1.872f, 2.41f);
 			}
-			if (num == 100) {
+			if (health == 100) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.25f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-2.008f, 2.41f);
 			}
-			if (num == 80) {
+			if (health == 80) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.2f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-2.120f, 2.41f);
 			}
-			if (num == 60) {
+			if (health == 60) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.15f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-2.222f, 2.41f);
 			}
-			if (num == 40) {
+			if (health == 40) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.10f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-2.338f, 2.41f);
 			}
-			if (num == 20) {
+			if (health == 20) {
 					sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.05f, 1f);
 					sprite_renderer.transform.position = new Vector2 (-2.445f, 2.41f);
@@ -159,63 +159,63 @@ public class Big_Enemy : MonoBehaviour {
 			// Levels 1 and 2 take 2 per hit, so 100 health ends after 50 hits; other levels need
 			// 100 hits.
 			if (Application.loadedLevelName == "Level 1" || Application.loadedLevelName == "Level 2") {
-				num = num - 2;
+				health = health - 2;
 			} else {
-				num = num - 1;
+				health = health - 1;
 			}
 
 			// Steps on multiples of 10 match the 2-per-hit path because 100 minus an even number
 			// always lands on them.
-			if (num == 90) {
+			if (health == 90) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.45f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-1.51f, 2.41f);
 			}
-			if (num == 80) {
+			if (health == 80) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.40f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-1.63f, 2.41f);
 			}
-			if (num == 70) {
+			if (health == 70) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.35f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-1.75f, 2.41f);
 			}
-			if (num == 60) {
+			if (health == 60) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.30f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-1.872f, 2.41f);
 			}
-			if (num == 50) {
+			if (health == 50) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.25f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-2.008f, 2.41f);
 			}
-			if (num == 40) {
+			if (health == 40) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.2f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-2.120f, 2.41f);
 			}
-			if (num == 30) {
+			if (health == 30) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.15f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-2.222f, 2.41f);
 			}
-			if (num == 20) {
+			if (health == 20) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.10f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-2.338f, 2.41f);
 			}
-			if (num == 10) {
+			if (health == 10) {
 				sprite_renderer = h01.GetComponent<SpriteRenderer> ();
 				sprite_renderer.transform.localScale = new Vector2 (0.05f, 1f);
 				sprite_renderer.transform.position = new Vector2 (-2.445f, 2.41f);
 			}
 
 		}
-			// Exact equality: death triggers once when num reaches 0; later hits push it negative
+			// Exact equality: death triggers once when health reaches 0; later hits push it negative
 			// and do not retrigger.
-			if (num == 0) {
+			if (health == 0) {
 
 				bigEnemyDestroyed = 0;
 				bigEnemyFlag = true;

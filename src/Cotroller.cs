@@ -113,7 +113,7 @@ public class Cotroller : MonoBehaviour {
 								// resets the score and the unlock counter every frame after the
 								// player dies.
 								score = 0;
-								EnemyScript.num = 0;
+								EnemyScript.kills = 0;
 						}
 				}
 
@@ -148,7 +148,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 
@@ -182,7 +182,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 
@@ -216,7 +216,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 
@@ -250,7 +250,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 
@@ -284,7 +284,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 
@@ -318,7 +318,7 @@ public class Cotroller : MonoBehaviour {
 				}
 			} else {
 				score = 0;
-				EnemyScript.num = 0;
+				EnemyScript.kills = 0;
 			}
 		}
 	}

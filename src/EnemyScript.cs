@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// A falling enemy that counts kills in the static num to unlock power-ups, and takes extra mass
+/// A falling enemy that counts the static kills to unlock power-ups, and takes extra mass
 /// for a few frames after touching a Respawn-tagged object.
 /// </summary>
 public class EnemyScript : MonoBehaviour 
@@ -16,7 +16,7 @@ public class EnemyScript : MonoBehaviour
 	/// <summary>
 	/// Shared by all enemies. It is reset when the plane dies or when Big_Enemy raises its flag.
 	/// </summary>
-	public static int num = 0;
+	public static int kills = 0;
 
 	// Sprite code
 	public Sprite[] spr = new Sprite[0];
@@ -67,22 +67,22 @@ public class EnemyScript : MonoBehaviour
 			cam.GetComponent<Cotroller> ().AddScore (score);
 
 			StartCoroutine (SprAnim ());
-			// num increases after the hit has been scored. Each threshold below fires only when
-			// num equals it exactly: 25 turns on the shield, 60 the laser, and 100 the bullet
+			// kills increases after the hit has been scored. Each threshold below fires only when
+			// kills equals it exactly: 25 turns on the shield, 60 the laser, and 100 the bullet
 			// boost.
-			num++;
+			kills++;
 
-					if (num == 25) {
+					if (kills == 25) {
 							shield.gameObject.GetComponent<SpriteRenderer> ().enabled = true;
 							shield.gameObject.GetComponent<CircleCollider2D> ().enabled = true;
 							shield.gameObject.GetComponent<ProtectionShield> ().enabled = true;
 					}
-					if (num == 60) {
+					if (kills == 60) {
 							laser.gameObject.GetComponent<SpriteRenderer> ().enabled = true;
 							laser.gameObject.GetComponent<BoxCollider2D> ().enabled = true;
 							laser.gameObject.GetComponent<LaserPowerUp> ().enabled = true;
 					}
-					if (num == 100) {
+					if (kills == 100) {
 							bulletPower.gameObject.GetComponent<SpriteRenderer> ().enabled = true;
 							bulletPower.gameObject.GetComponent<BoxCollider2D> ().enabled = true;
 							bulletPower.gameObject.GetComponent<BulletPowerUp> ().enabled = true;
@@ -115,10 +115,10 @@ public class EnemyScript : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 		 	{
-						// The first enemy to see the flag clears both num and the flag.
+						// The first enemy to see the flag clears both kills and the flag.
 						if (Big_Enemy.bigEnemyFlag) 
 						{
-							num = 0;
+							kills = 0;
 							Big_Enemy.bigEnemyFlag = false;
 						}
 						if(upCollider)

@@ -143,7 +143,7 @@ public class SpawnScript : MonoBehaviour {
 							Quaternion spawnRotation = Quaternion.identity;
 
 							Instantiate(testObject, spawnPosition,spawnRotation);
-							stoneScript.num = 0;
+							stoneScript.stonesHit = 0;
 						}
 
 						// spawn08 and spawn09 share index 6, so they fire in the same step.
@@ -186,7 +186,7 @@ public class SpawnScript : MonoBehaviour {
 							Quaternion spawnRotation = Quaternion.identity;
 
 							Instantiate(testObject, spawnPosition,spawnRotation);
-							stoneScript.num = 0;
+							stoneScript.stonesHit = 0;
 						}
 
 						if(i == 7 && this.gameObject.tag == "spawn08")

@@ -16,7 +16,7 @@ public class healthScript : MonoBehaviour {
 	/// </summary>
 	public static int bigEnemy;
 
-	private int num;
+	private int barStep;
 
 	private SpriteRenderer sprite_renderer;
 
@@ -112,10 +112,10 @@ public class healthScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Health runs from 10, and count marks the next value at which the bar shrinks (8, 6, 4,
-		// 2, 0). num picks which bar step to show, 1 to 5.
+		// 2, 0). barStep picks which step of the bar to show, 1 to 5.
 		Health = 10;
 		count = 8;
-		num = 1;
+		barStep = 1;
 		c = GetComponent<SpriteRenderer> ().color;
 		bigEnemy = 0;
 	}
@@ -130,34 +130,34 @@ public class healthScript : MonoBehaviour {
 
 			//health bar lowers
 			if (Health == count) {
-				if (num == 1) {
+				if (barStep == 1) {
 					sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 					// Scale and position shift together, so the bar shortens from its right end
 					// while its left edge stays put.
 					sprite_renderer.transform.localScale = new Vector2 (0.4f, 1);
 					sprite_renderer.transform.position = new Vector2 (-1.63f, 2.93f);
 				}
-				if (num == 2) {
+				if (barStep == 2) {
 					sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.3f, 1);
 					sprite_renderer.transform.position = new Vector2 (-1.85f, 2.93f);
 				}
-				if (num == 3) {
+				if (barStep == 3) {
 					sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.2f, 1);
 					sprite_renderer.transform.position = new Vector2 (-2.07f, 2.93f);
 				}
-				if (num == 4) {
+				if (barStep == 4) {
 					sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.transform.localScale = new Vector2 (0.1f, 1);
 					sprite_renderer.transform.position = new Vector2 (-2.308f, 2.93f);
 				}
-				if(num == 5){
+				if(barStep == 5){
 					sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 					sprite_renderer.enabled = false;
 				}
 
-			num += 1;
+			barStep += 1;
 			count = count - 2;
 			}
 
@@ -168,32 +168,32 @@ public class healthScript : MonoBehaviour {
 			Health -= 1;
 
 				if (Health == count) {
-					if (num == 1) {
+					if (barStep == 1) {
 						sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 						sprite_renderer.transform.localScale = new Vector2 (0.4f, 1);
 						sprite_renderer.transform.position = new Vector2 (-1.63f, 2.93f);
 					}
-					if (num == 2) {
+					if (barStep == 2) {
 						sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 						sprite_renderer.transform.localScale = new Vector2 (0.3f, 1);
 						sprite_renderer.transform.position = new Vector2 (-1.85f, 2.93f);
 					}
-					if (num == 3) {
+					if (barStep == 3) {
 						sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 						sprite_renderer.transform.localScale = new Vector2 (0.2f, 1);
 						sprite_renderer.transform.position = new Vector2 (-2.07f, 2.93f);
 					}
-					if (num == 4) {
+					if (barStep == 4) {
 						sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 						sprite_renderer.transform.localScale = new Vector2 (0.1f, 1);
 						sprite_renderer.transform.position = new Vector2 (-2.308f, 2.93f);
 					}
-					if (num == 5) {
+					if (barStep == 5) {
 						sprite_renderer = bar01.GetComponent<SpriteRenderer> ();
 						sprite_renderer.enabled = false;
 					}
 			
-					num += 1;
+					barStep += 1;
 					count = count - 2;
 
 				}

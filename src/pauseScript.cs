@@ -112,7 +112,7 @@ public class pauseScript : MonoBehaviour {
 		// Static counters outlive the scene load, so they are zeroed here or the restarted level
 		// would carry them over.
 		Cotroller.score = 0;
-		EnemyScript.num = 0;
+		EnemyScript.kills = 0;
 		Big_Enemy.j = 0;
 		Application.LoadLevel (Application.loadedLevel);
 	}

@@ -7,7 +7,7 @@ public class stoneScript : MonoBehaviour {
 	private int speed;
 	private int score;
 	private GameObject cam;
-	public static int num = 0;
+	public static int stonesHit = 0;
 	void Awake()
 	{
 		cam = GameObject.FindWithTag ("MainCamera");
@@ -27,7 +27,7 @@ public class stoneScript : MonoBehaviour {
 			cam.GetComponent<Cotroller> ().AddScore (score);
 			Destroy(gameObject);
 			// Static count of stones hit, shared by all stones and kept across scene loads.
-			num++;
+			stonesHit++;
 		}
 	}
 	// Update is called once per frame

@@ -224,7 +224,7 @@ public class LevelTests
 			Game.Guard();
 			foreach (var enemy in Engine.Objects.Where(o => o.GetComponent<EnemyScript>() != null && o.GetComponent<Collider2D>().enabled))
 				Game.Place(enemy, -0.3f, -0.5f);
-		}, () => EnemyScript.num == 25);
+		}, () => EnemyScript.kills == 25);
 		Assert.True(GameObject.Find("ProtectionShield").GetComponent<SpriteRenderer>().enabled);
 		game.Frames(3, Game.Guard, () => ProtectionShield.powerupFlag);
 		float caught = Time.time;
@@ -258,7 +258,7 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne");
-		EnemyScript.num = 59;
+		EnemyScript.kills = 59;
 		game.Shoot("Enemy(Clone)");
 		var pickup = GameObject.Find("LaserPowerUp");
 		Assert.True(pickup.GetComponent<SpriteRenderer>().enabled);
@@ -279,7 +279,7 @@ public class LevelTests
 	{
 		using var game = new Game();
 		game.Run("play", "levelOne");
-		EnemyScript.num = 99;
+		EnemyScript.kills = 99;
 		game.Shoot("Enemy(Clone)");
 		Assert.True(GameObject.Find("BulletPowerUp").GetComponent<SpriteRenderer>().enabled);
 		game.Frames(3, Game.Guard, () => BulletPowerUp.bulletPowerUpFlag);
@@ -310,9 +310,9 @@ public class LevelTests
 		var pickups = new[] { "ProtectionShield", "LaserPowerUp", "BulletPowerUp" }.Select(GameObject.Find).ToArray();
 		foreach (var (hitsBefore, shown) in new[] { (25, 0), (24, 1), (59, 2), (99, 3) })
 		{
-			EnemyScript.num = hitsBefore;
+			EnemyScript.kills = hitsBefore;
 			game.Shoot("Enemy(Clone)", "BrownThreeEye(Clone)");
-			Assert.Equal(hitsBefore + 1, EnemyScript.num);
+			Assert.Equal(hitsBefore + 1, EnemyScript.kills);
 			for (int i = 0; i < pickups.Length; i++)
 				Assert.Equal(i < shown, pickups[i].GetComponents<MonoBehaviour>()[0].enabled);
 		}
