@@ -15,7 +15,7 @@ public class Big_Enemy : MonoBehaviour {
 	/// Static sweep step shared by all instances and never reset in Start, so it carries over
 	/// between scenes.
 	/// </summary>
-	public static int j;
+	public static int sweepStep;
 
 	private Collision2D col;
 
@@ -312,23 +312,23 @@ public class Big_Enemy : MonoBehaviour {
 
 			if (col.gameObject.tag == "Respawn") {
 			
-				if (j <= 20) {
+				if (sweepStep <= 20) {
 					gameObject.transform.Translate(Vector3.right * move * Time.deltaTime);
-					j++;
+					sweepStep++;
 				}
 			
-				if (j > 20 && j <= 55) {
+				if (sweepStep > 20 && sweepStep <= 55) {
 					gameObject.transform.Translate (Vector3.left * move * Time.deltaTime);
-					j++;
+					sweepStep++;
 				}
 			
-				if (j > 55 && j <= 90) {
+				if (sweepStep > 55 && sweepStep <= 90) {
 					gameObject.transform.Translate(Vector3.right * move * Time.deltaTime);
-					j++;
+					sweepStep++;
 				}
 			
-				if (j > 90) {
-					j = 21;
+				if (sweepStep > 90) {
+					sweepStep = 21;
 				}
 
 		}

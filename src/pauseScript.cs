@@ -113,13 +113,13 @@ public class pauseScript : MonoBehaviour {
 		// would carry them over.
 		Cotroller.score = 0;
 		EnemyScript.kills = 0;
-		Big_Enemy.j = 0;
+		Big_Enemy.sweepStep = 0;
 		Application.LoadLevel (Application.loadedLevel);
 	}
 
 	public void EndGame()
 	{
-		Big_Enemy.j = 0;
+		Big_Enemy.sweepStep = 0;
 		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
@@ -130,25 +130,25 @@ public class pauseScript : MonoBehaviour {
 		{
 			AudioListener.volume = 1;
 		}
-		Big_Enemy.j = 0;
+		Big_Enemy.sweepStep = 0;
 		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
 
 	public void MainMenu()
 	{
-		Big_Enemy.j = 0;
+		Big_Enemy.sweepStep = 0;
 		Time.timeScale = 1;
 		Application.LoadLevel ("Main");
 	}
 
 	/// <summary>
-	/// Big_Enemy.j is reset before every exit from a level because it is static and would otherwise
-	/// persist into the next scene.
+	/// Big_Enemy.sweepStep is reset before every exit from a level because it is static and would
+	/// otherwise persist into the next scene.
 	/// </summary>
 	public void Next()
 	{
-		Big_Enemy.j = 0;
+		Big_Enemy.sweepStep = 0;
 		Time.timeScale = 1;
 		// Level names must match the scene names exactly; from "Level 10" or any other scene
 		// nothing loads.
