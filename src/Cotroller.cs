@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives whichever plane index mainmenuCode.n selects: enables it, keeps the screen awake, moves
-/// it by tilt or buttons, and fires two bullets every delay seconds. It also holds the running
-/// score and the saved best score.
+/// Drives whichever plane index mainmenuCode.ship selects: enables it, keeps the screen awake,
+/// moves it by tilt or buttons, and fires two bullets every delay seconds. It also holds the
+/// running score and the saved best score.
 /// </summary>
 public class Cotroller : MonoBehaviour {
 	
@@ -69,7 +69,7 @@ public class Cotroller : MonoBehaviour {
 	{
 		// Each block handles one plane index from 0 to 6; index 0 uses airPlane1 and index 1 uses
 		// airPlane, so the index and the field suffix do not match.
-		if (mainmenuCode.n== 0) {
+		if (mainmenuCode.ship== 0) {
 
 						if (airPlane1 != null) {
 								airPlane1.SetActive (true);
@@ -117,7 +117,7 @@ public class Cotroller : MonoBehaviour {
 						}
 				}
 
-			if (mainmenuCode.n== 1) {
+			if (mainmenuCode.ship== 1) {
 				
 				if (airPlane != null) 
 				{
@@ -152,7 +152,7 @@ public class Cotroller : MonoBehaviour {
 			}
 		}
 
-		if (mainmenuCode.n== 2) {
+		if (mainmenuCode.ship== 2) {
 			if (airPlane3 != null) {
 				airPlane3.SetActive (true);
 				Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -186,7 +186,7 @@ public class Cotroller : MonoBehaviour {
 			}
 		}
 
-		if (mainmenuCode.n== 3) {
+		if (mainmenuCode.ship== 3) {
 			if (airPlane4 != null) {
 				airPlane4.SetActive (true);
 				Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -220,7 +220,7 @@ public class Cotroller : MonoBehaviour {
 			}
 		}
 
-		if (mainmenuCode.n== 4) {
+		if (mainmenuCode.ship== 4) {
 			if (airPlane5 != null) {
 				airPlane5.SetActive (true);
 				Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -254,7 +254,7 @@ public class Cotroller : MonoBehaviour {
 			}
 		}
 
-		if (mainmenuCode.n== 5) {
+		if (mainmenuCode.ship== 5) {
 			if (airPlane6 != null) {
 				airPlane6.SetActive (true);
 				Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -288,7 +288,7 @@ public class Cotroller : MonoBehaviour {
 			}
 		}
 
-		if (mainmenuCode.n== 6) {
+		if (mainmenuCode.ship== 6) {
 			if (airPlane7 != null) {
 				airPlane7.SetActive (true);
 				Screen.sleepTimeout = SleepTimeout.NeverSleep;

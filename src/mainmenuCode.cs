@@ -42,9 +42,9 @@ public class mainmenuCode : MonoBehaviour {
 	private GameObject controllerBar;
 	private GameObject highScoreMenu;
 	private GameObject highScoreImage;
-	public static int n;
+	public static int ship;
 	public static int setController;
-	private static int duplicateN;
+	private static int duplicateShip;
 	/// <summary>
 	/// PlayerPrefs key for the saved best score; changing it makes earlier saved scores unreadable.
 	/// </summary>
@@ -101,7 +101,7 @@ public class mainmenuCode : MonoBehaviour {
         }
 		// Snapshot of the ship index when the menu opens, so Back can undo browsing that
 		// SelectShips and Next/Previous did.
-		duplicateN = n;
+		duplicateShip = ship;
 	}
 	
 	void Update () 
@@ -174,8 +174,8 @@ public class mainmenuCode : MonoBehaviour {
 		next.GetComponent<Image> ().enabled = true;
 		next.GetComponent<Button> ().enabled = true;
 		// Browsing always starts at the first ship, whatever was picked before; Back restores the
-		// old pick from duplicateN.
-		n = 0;
+		// old pick from duplicateShip.
+		ship = 0;
 	}
 	public void Controller()
 	{
@@ -291,7 +291,7 @@ public class mainmenuCode : MonoBehaviour {
 	public void Back()
 	{
 		// Leaving the ship screen without Done discards the browsed index.
-		n = duplicateN;
+		ship = duplicateShip;
 		Application.LoadLevel ("Main");
 	}
 	public void Done()
@@ -300,41 +300,41 @@ public class mainmenuCode : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// n runs 0..6, one per ship image; Next works only for 0..5 so n never passes 6, and at 5 it
-	/// hides Next because ship7 is the last.
+	/// ship runs 0..6, one per ship image; Next works only for 0..5 so ship never passes 6, and at
+	/// 5 it hides Next because ship7 is the last.
 	/// </summary>
 	public void Next()
 	{
-		if(n >= 0 && n <= 5)
+		if(ship >= 0 && ship <= 5)
 		{
-			if(n == 0)
+			if(ship == 0)
 			{
 				ship1.GetComponent<Image> ().enabled = false;
 				ship2.GetComponent<Image> ().enabled = true;
 				previous.GetComponent<Image> ().enabled = true;
 				previous.GetComponent<Button> ().enabled = true;
 			}
-			if(n == 1)
+			if(ship == 1)
 			{
 				ship2.GetComponent<Image> ().enabled = false;
 				ship3.GetComponent<Image> ().enabled = true;
 			}
-			if(n == 2)
+			if(ship == 2)
 			{
 				ship3.GetComponent<Image> ().enabled = false;
 				ship4.GetComponent<Image> ().enabled = true;
 			}
-			if(n == 3)
+			if(ship == 3)
 			{
 				ship4.GetComponent<Image> ().enabled = false;
 				ship5.GetComponent<Image> ().enabled = true;
 			}
-			if(n == 4)
+			if(ship == 4)
 			{
 				ship5.GetComponent<Image> ().enabled = false;
 				ship6.GetComponent<Image> ().enabled = true;
 			}
-			if(n == 5)
+			if(ship == 5)
 			{
 				ship6.GetComponent<Image> ().enabled = false;
 				ship7.GetComponent<Image> ().enabled = true;
@@ -342,50 +342,50 @@ public class mainmenuCode : MonoBehaviour {
 			}
 				// Incremented after the branches so each branch sees the index of the ship being
 				// left.
-				n ++;
+				ship ++;
 		}
 	}
 	/// <summary>
-	/// Mirror of Next: works only for 1..6 so n never drops below 0; at 1 Previous is hidden, at 6
-	/// Next is shown again.
+	/// Mirror of Next: works only for 1..6 so ship never drops below 0; at 1 Previous is hidden,
+	/// at 6 Next is shown again.
 	/// </summary>
 	public void Previous()
 	{
-		if(n >= 1 && n <= 6)
+		if(ship >= 1 && ship <= 6)
 		{
-			if(n == 1)
+			if(ship == 1)
 			{
 				ship1.GetComponent<Image> ().enabled = true;
 				ship2.GetComponent<Image> ().enabled = false;
 				previous.GetComponent<Image> ().enabled = false;
 			}
-			if(n == 2)
+			if(ship == 2)
 			{
 				ship2.GetComponent<Image> ().enabled = true;
 				ship3.GetComponent<Image> ().enabled = false;
 			}
-			if(n == 3)
+			if(ship == 3)
 			{
 				ship3.GetComponent<Image> ().enabled = true;
 				ship4.GetComponent<Image> ().enabled = false;
 			}
-			if(n == 4)
+			if(ship == 4)
 			{
 				ship4.GetComponent<Image> ().enabled = true;
 				ship5.GetComponent<Image> ().enabled = false;
 			}
-			if(n == 5)
+			if(ship == 5)
 			{
 				ship5.GetComponent<Image> ().enabled = true;
 				ship6.GetComponent<Image> ().enabled = false;
 			}
-			if(n == 6)
+			if(ship == 6)
 			{
 				ship6.GetComponent<Image> ().enabled = true;
 				ship7.GetComponent<Image> ().enabled = false;
 				next.GetComponent<Image> ().enabled = true;
 			}
-				n --;
+				ship --;
 		}
 	}
 }

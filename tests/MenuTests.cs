@@ -64,20 +64,20 @@ public class MenuTests
 	{
 		using var game = new Game();
 		var shown = game.Run("SelectShips", "Previous", "show");
-		Assert.Equal(0, mainmenuCode.n);
+		Assert.Equal(0, mainmenuCode.ship);
 		Assert.Contains("  Ship1: image", shown);
 		Assert.DoesNotContain("  Previous: image", shown);
 		for (int i = 1; i <= 6; i++)
 			game.Run("Next");
 		shown = game.Run("Next", "show");
-		Assert.Equal(6, mainmenuCode.n);
+		Assert.Equal(6, mainmenuCode.ship);
 		Assert.Contains("  Ship7: image", shown);
 		Assert.DoesNotContain("  Ship6: image", shown);
 		Assert.DoesNotContain("  Next: image", shown);
 		for (int i = 1; i <= 6; i++)
 			game.Run("Previous");
 		shown = game.Run("Previous", "show");
-		Assert.Equal(0, mainmenuCode.n);
+		Assert.Equal(0, mainmenuCode.ship);
 		Assert.Contains("  Ship1: image", shown);
 		Assert.Contains("  Next: image", shown);
 		Assert.DoesNotContain("  Ship2: image", shown);
