@@ -10,7 +10,7 @@ public class bulletMovement : MonoBehaviour
 	private float speed; 
 	private GameObject airPlane;
 	private GameObject bulletPowerUp;
-	private int i;
+	private int boostFrames;
 	private GameObject powerUpTimer;
 	private GameObject timer;
 	
@@ -46,7 +46,7 @@ public class bulletMovement : MonoBehaviour
 			if (BulletPowerUp.timeLeft > 0) 
 			{
 				airPlane.GetComponent<SpriteRenderer>().color = Color.red;
-				i++;
+				boostFrames++;
 				speed = 10f;
 				gameObject.transform.localScale = new Vector3(2f, 2f, 2f);
 
@@ -65,12 +65,12 @@ public class bulletMovement : MonoBehaviour
 				{
 					Destroy (bulletPowerUp);
 				}
-				i = 0;
+				boostFrames = 0;
 			}
 		}
-		// i is nonzero only while a boost is running, so speed stays at 10 during the boost; once
-		// it is over, every bullet still in flight returns to speed 5 and scale 1.
-		if (i == 0 || !BulletPowerUp.bulletPowerUpFlag) 
+		// boostFrames is nonzero only while a boost is running, so speed stays at 10 during the
+		// boost; once it is over, every bullet still in flight returns to speed 5 and scale 1.
+		if (boostFrames == 0 || !BulletPowerUp.bulletPowerUpFlag) 
 		{
 			speed = 5f;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);

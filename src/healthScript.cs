@@ -20,7 +20,7 @@ public class healthScript : MonoBehaviour {
 
 	private SpriteRenderer sprite_renderer;
 
-	Color c;
+	Color startColor;
 
 	private GameObject shield;
 
@@ -31,7 +31,7 @@ public class healthScript : MonoBehaviour {
 	/// <summary>
 	/// Stays 0 until a shield turns on, so currentHealth is captured once for each shield.
 	/// </summary>
-	int i;
+	int shieldStarted;
 
 	public Text powerUpTime;
 
@@ -116,7 +116,7 @@ public class healthScript : MonoBehaviour {
 		Health = 10;
 		count = 8;
 		barStep = 1;
-		c = GetComponent<SpriteRenderer> ().color;
+		startColor = GetComponent<SpriteRenderer> ().color;
 		bigEnemy = 0;
 	}
 
@@ -263,11 +263,11 @@ public class healthScript : MonoBehaviour {
 		if (ProtectionShield.powerupFlag) {
 
 			//keeps track of the current health
-			if(i == 0){
+			if(shieldStarted == 0){
 				currentHealth = Health;
 			}
 
-			i = 1;
+			shieldStarted = 1;
 
 			//controls the timer
 			timeLeft -= Time.deltaTime;
@@ -328,12 +328,12 @@ public class healthScript : MonoBehaviour {
 			if(timeLeft <= 0){
 				timer.GetComponent<Text> ().enabled = false;
 				powerUpTimer.GetComponent<Image> ().enabled = false;
-				GetComponent<SpriteRenderer> ().color = c;
+				GetComponent<SpriteRenderer> ().color = startColor;
 				ProtectionShield.powerupFlag = false;
 				// Ready for the next shield: a full ten seconds and the health at its pickup.
 				timeLeft = 10f;
 				time = 10;
-				i = 0;
+				shieldStarted = 0;
 				Vector2 screenBounds = Camera.main.ViewportToWorldPoint (new Vector2 (0, 0));
 
 				// The shield object is destroyed only once it has fallen below the bottom edge of
